@@ -1,0 +1,104 @@
+using System;
+using System.Diagnostics;
+using System.Drawing;
+using System.IO;
+using System.Windows;
+using System.Windows.Controls;
+using System.Windows.Input;
+using System.Windows.Media;
+using System.Windows.Media.Imaging;
+using System.Windows.Media.Effects;
+using Microsoft.Win32;
+
+namespace MultiPAAConverter
+{
+    /// <summary>
+    /// Interaction logic for MainWindow.xaml
+    /// </summary>
+    public partial class MainWindow : Window
+    {
+        string CurDir = System.IO.Directory.GetCurrentDirectory();
+        Microsoft.Win32.OpenFileDialog FileBrowser = new OpenFileDialog();
+        string Converter = "";
+        public MainWindow()
+        {
+            InitializeComponent();
+            FileBrowser.Multiselect = true;
+            // This is resolved against the working directory captured at startup, not the folder
+            // holding the program.
+            Converter = CurDir + "\\Resources\\ImageToPAA.exe";
+            FileBrowser.Filter = "Image files (*.jpg, *.jpeg, *.tga, *.pac, *.png, *.paa) | *.jpg; *.jpeg; *.tga; *.pac; *.png; *.paa";
+        }
+
+        private void MenuItem_Click(object sender, RoutedEventArgs e)
+        {
+            listImages.Items.Clear();
+        }
+
+        private void Button_Click(object sender, RoutedEventArgs e)
+        {
+            // SelectedIndex is -1 when nothing is selected.
+            if (listImages.SelectedIndex >= 0)
+            {
+                listImages.Items.RemoveAt(listImages.SelectedIndex);
+            }
+        }
+        private void MenuItem_Click_1(object sender, RoutedEventArgs e)
+        {
+            try
+            {
+                FileBrowser.ShowDialog();
+                // If no file was chosen, OpenFile throws and the empty catch leaves the list
+                // unchanged.
+                Stream fileStream = FileBrowser.OpenFile();
+                foreach (string filename in FileBrowser.FileNames) 
+                {
+                    listImages.Items.Add(filename);
+                }
+                
+                fileStream.Close();
+            }
+            catch { }
+        }
+
+        private void listImages_SelectionChanged(object sender, SelectionChangedEventArgs e)
+        {
+            try
+            {
+                ImageBrush img = new ImageBrush();
+                // After a clear or removal, SelectedValue is null, so the Uri constructor throws
+                // and the old preview stays.
+                img.ImageSource = new BitmapImage(new Uri((string)listImages.SelectedValue));
+                imgBox.Background = img;
+            }
+            catch { }
+        }
+
+        private void Canvas_MouseLeftButtonDown(object sender, MouseButtonEventArgs e)
+        {
+            MessageBox.Show("Multi-Image2PAA\nDeveloped by Talredor\nMade for the ArmA community to utilize BIS' ImageToPAA conversion tool efficiently for multiple images.\n\nBuild 2013-12-21", "About");
+        }
+
+        private void Label_MouseDown(object sender, MouseButtonEventArgs e)
+        {
+            Process.Start("http://author-profile.example/");
+        }
+
+        private void Button_Click_1(object sender, RoutedEventArgs e)
+        {
+            string imagename = "";
+            for (int i = 0; i < listImages.Items.Count; i++)
+            {
+                // Setting SelectedIndex raises SelectionChanged, so the preview follows each file
+                // as it is handed off. The loop never waits, because Process.Start returns at once
+                // and all converters run side by side.
+                listImages.SelectedIndex = i;
+                imagename = (string)listImages.SelectedValue;
+                // The path is wrapped in quotes so a name with spaces reaches the converter as one
+                // argument.
+                Process.Start(Converter, "\"" + imagename + "\"");
+            }
+
+        }
+    }
+}
