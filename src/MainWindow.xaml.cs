@@ -17,15 +17,13 @@ namespace MultiPAAConverter
     /// </summary>
     public partial class MainWindow : Window
     {
-        string CurDir = System.IO.Directory.GetCurrentDirectory();
+        string CurDir = System.IO.Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().Location);
         Microsoft.Win32.OpenFileDialog FileBrowser = new OpenFileDialog();
         string Converter = "";
         public MainWindow()
         {
             InitializeComponent();
             FileBrowser.Multiselect = true;
-            // This is resolved against the working directory captured at startup, not the folder
-            // holding the program.
             Converter = CurDir + "\\Resources\\ImageToPAA.exe";
             FileBrowser.Filter = "Image files (*.jpg, *.jpeg, *.tga, *.pac, *.png, *.paa) | *.jpg; *.jpeg; *.tga; *.pac; *.png; *.paa";
         }
@@ -47,9 +45,9 @@ namespace MultiPAAConverter
         {
             try
             {
-                FileBrowser.ShowDialog();
-                // If no file was chosen, OpenFile throws and the empty catch leaves the list
-                // unchanged.
+                // A cancelled dialog keeps the last batch's FileNames, so files are added only
+                // when the user pressed Open.
+                if (FileBrowser.ShowDialog() != true) return;
                 Stream fileStream = FileBrowser.OpenFile();
                 foreach (string filename in FileBrowser.FileNames) 
                 {
@@ -66,12 +64,12 @@ namespace MultiPAAConverter
             try
             {
                 ImageBrush img = new ImageBrush();
-                // After a clear or removal, SelectedValue is null, so the Uri constructor throws
-                // and the old preview stays.
+                // After a clear or removal, SelectedValue is null, so the Uri constructor throws;
+                // so does a file that cannot be decoded. Either way the preview is cleared.
                 img.ImageSource = new BitmapImage(new Uri((string)listImages.SelectedValue));
                 imgBox.Background = img;
             }
-            catch { }
+            catch { imgBox.Background = null; }
         }
 
         private void Canvas_MouseLeftButtonDown(object sender, MouseButtonEventArgs e)
