@@ -48,12 +48,12 @@ namespace MultiPAAConverter
                 // A cancelled dialog keeps the last batch's FileNames, so files are added only
                 // when the user pressed Open.
                 if (FileBrowser.ShowDialog() != true) return;
-                Stream fileStream = FileBrowser.OpenFile();
                 foreach (string filename in FileBrowser.FileNames) 
                 {
                     listImages.Items.Add(filename);
                 }
                 
+                Stream fileStream = FileBrowser.OpenFile();
                 fileStream.Close();
             }
             catch { }
