@@ -28,12 +28,12 @@ namespace MultiPAAConverter
             FileBrowser.Filter = "Image files (*.jpg, *.jpeg, *.tga, *.pac, *.png, *.paa) | *.jpg; *.jpeg; *.tga; *.pac; *.png; *.paa";
         }
 
-        private void MenuItem_Click(object sender, RoutedEventArgs e)
+        private void ClearList_Click(object sender, RoutedEventArgs e)
         {
             listImages.Items.Clear();
         }
 
-        private void Button_Click(object sender, RoutedEventArgs e)
+        private void RemoveSelected_Click(object sender, RoutedEventArgs e)
         {
             // SelectedIndex is -1 when nothing is selected.
             if (listImages.SelectedIndex >= 0)
@@ -41,7 +41,7 @@ namespace MultiPAAConverter
                 listImages.Items.RemoveAt(listImages.SelectedIndex);
             }
         }
-        private void MenuItem_Click_1(object sender, RoutedEventArgs e)
+        private void AddImages_Click(object sender, RoutedEventArgs e)
         {
             try
             {
@@ -82,7 +82,7 @@ namespace MultiPAAConverter
             Process.Start("http://author-profile.example/");
         }
 
-        private void Button_Click_1(object sender, RoutedEventArgs e)
+        private void ConvertAll_Click(object sender, RoutedEventArgs e)
         {
             string imagename = "";
             for (int i = 0; i < listImages.Items.Count; i++)
