@@ -17,8 +17,8 @@ namespace MultiPAAConverter
     /// </summary>
     public partial class MainWindow : Window
     {
-        string CurDir = System.IO.Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().Location);
-        Microsoft.Win32.OpenFileDialog FileBrowser = new OpenFileDialog();
+        string CurDir = Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().Location);
+        OpenFileDialog FileBrowser = new OpenFileDialog();
         string Converter = "";
         public MainWindow()
         {
@@ -84,17 +84,15 @@ namespace MultiPAAConverter
 
         private void ConvertAll_Click(object sender, RoutedEventArgs e)
         {
-            string imagename = "";
             for (int i = 0; i < listImages.Items.Count; i++)
             {
                 // Setting SelectedIndex raises SelectionChanged, so the preview follows each file
                 // as it is handed off. The loop never waits, because Process.Start returns at once
                 // and all converters run side by side.
                 listImages.SelectedIndex = i;
-                imagename = (string)listImages.SelectedValue;
                 // The path is wrapped in quotes so a name with spaces reaches the converter as one
                 // argument.
-                Process.Start(Converter, "\"" + imagename + "\"");
+                Process.Start(Converter, "\"" + listImages.SelectedValue + "\"");
             }
 
         }
